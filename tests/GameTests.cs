@@ -104,8 +104,8 @@ public class GameTests : IDisposable
 	{
 		NewAppStart ();
 		Player.Tap ("LoadingMenu OnReview");
-		Player.Tap ("RatePopUp OnStarHover 2");
-		Assert.Equal (new[] { "star", "star", "star-base", "star-base", "star-base" }, "12345".Select (star => WidgetOf (star.ToString ()).spriteName));
+		Player.Tap ("RatePopUp OnStarHover 3");
+		Assert.Equal (new[] { "star", "star", "star", "star-base", "star-base" }, "12345".Select (star => WidgetOf (star.ToString ()).spriteName));
 		Assert.Equal ("contact", WidgetOf ("RateButton").spriteName);
 		Printed ();
 		Player.Tap ("RatePopUp OnRate");
