@@ -35,6 +35,10 @@ public class GameComplete : MonoBehaviour {
 		#endregion
 	
 	}
+	void OnDestroy () {
+		ScreenshotManager.ScreenshotFinishedSaving -= ScreenshotSaved;
+		ScreenshotManager.ImageFinishedSaving -= ImageSaved;
+	}
 	public void OnRate()
 	{
 		ReviewSheet.SetActive (true);
@@ -47,6 +51,7 @@ public class GameComplete : MonoBehaviour {
 	void SaveScreenshot()
 	{
 		GameObject.Find ("Soundmanager").GetComponent<Soundmanager> ().PlayCaptureSound ();
+		cam.enabled = false;
 		StartCoroutine (saveScreenshotToSDCard (path => {
 			var done = EtceteraAndroid.saveImageToGallery (path, "Kidimage");
 			Debug.Log ("did save to gallery: " + done);
@@ -195,6 +200,7 @@ public class GameComplete : MonoBehaviour {
 		tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
 		tex.Apply();
 		byte[] screenshot = tex.EncodeToPNG();
+		UnityEngine.Object.Destroy(tex);
 		
 		var wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image", screenshot, "girldressupimage.png");

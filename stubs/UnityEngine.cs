@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (namespace UnityEngine), which can't be had here: only the members
 // that the game's scripts, the other stand-ins and the player call. There is no renderer and no
-// frame loop; what nothing can show here (a URL opened, a sound played) is printed.
+// frame loop; what nothing can show here (a URL opened, a sound played, a camera switched) is
+// printed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -117,7 +118,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled { get; set; } = true;
+		public virtual bool enabled { get; set; } = true;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -248,6 +249,19 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
+		/// <summary>
+		/// Nothing is drawn here, so a change is printed instead.
+		/// </summary>
+		public override bool enabled
+		{
+			get { return base.enabled; }
+			set {
+				if (base.enabled != value) {
+					Console.WriteLine ("camera: " + gameObject.name + (value ? " on" : " off"));
+				}
+				base.enabled = value;
+			}
+		}
 	}
 
 	/// <summary>
@@ -353,11 +367,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Unloads the current scene's objects, builds the named level, then calls Awake and then
-		/// Start on its scripts.
+		/// Calls OnDestroy on the current scene's scripts and unloads its objects, builds the named
+		/// level, then calls Awake and then Start on its scripts.
 		/// </summary>
 		public static void LoadLevel (string name)
 		{
+			foreach (MonoBehaviour script in Object.FindObjectsOfType<MonoBehaviour> (true)) {
+				script.Call ("OnDestroy");
+			}
 			GameObject.scene.Clear ();
 			levels [name] ();
 			MonoBehaviour[] scripts = Object.FindObjectsOfType<MonoBehaviour> (true);

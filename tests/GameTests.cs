@@ -204,6 +204,8 @@ public class GameTests : IDisposable
 		string printed = Printed ();
 		Assert.Contains ("sound: Capture plays", printed);
 		Assert.Contains ("alert:  Image saved! [OK]", printed);
+		// The camera is off from before the capture until the image is saved.
+		Assert.InRange (printed.IndexOf ("camera: MainCamera off"), 0, printed.IndexOf ("alert:  Image saved! [OK]"));
 	}
 
 	[Fact]
