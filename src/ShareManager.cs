@@ -10,10 +10,10 @@ public class ShareManager : MonoBehaviour
 	private const string AppId = "YOUR_FACEBOOK_APP_ID";
 
 	/// <summary>Base Facebook share URL</summary>
-	private const string ShareUrl = "http://www.facebook.com/dialog/feed";
+	private const string FacebookShareUrl = "http://www.facebook.com/dialog/feed";
 
 	/// <summary>Base Twitter share URL</summary>
-	private const string Address = "http://twitter.com/intent/tweet";
+	private const string TwitterShareUrl = "http://twitter.com/intent/tweet";
 
 
 	/// <summary>
@@ -22,7 +22,7 @@ public class ShareManager : MonoBehaviour
 	/// </summary>
 	public static void ShareOnFB(string link, string name, string caption, string description)
 	{
-		Application.OpenURL (ShareUrl +
+		Application.OpenURL (FacebookShareUrl +
 		                     "?app_id=" + AppId +
 		                     "&link=" + WWW.EscapeURL (link) +
 		                     "&name=" + WWW.EscapeURL (name) +
@@ -39,8 +39,7 @@ public class ShareManager : MonoBehaviour
 	/// <param name="lang">Language for the Tweet Button</param>
 	public static void Share(string text, string url, string related, string lang = "en")
 	{
-		// The Twitter intent URL is written out in full here, matching the Address constant.
-		Application.OpenURL ("http://twitter.com/intent/tweet" +
+		Application.OpenURL (TwitterShareUrl +
 		                     "?text=" + WWW.EscapeURL (text) +
 		                     "&url=" + WWW.EscapeURL (url) +
 		                     "&related=" + WWW.EscapeURL (related) +
