@@ -959,9 +959,6 @@ public class Gamemanager : MonoBehaviour
 
 
 
-		// A local copy shadows the field. The switch reads the value as it stood when the look was
-		// finished.
-		int weatherval=this.weatherval;
 		// Particle 3 always plays. Values 2, 4 and 5 each add one extra effect, so the array needs
 		// at least four entries.
 		Particles [3].SetActive (true);
