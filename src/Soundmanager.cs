@@ -11,11 +11,11 @@ using UnityEngine;
 		{
 		// Plays nothing when "Player" is unset or holds an unknown name.
 		if (PlayerPrefs.GetString ("Player") == "SIMI") {
-			PlaybackgroundSound ();
+			PlayBackgroundSound ();
 		} else if (PlayerPrefs.GetString ("Player") == "KIM") {
-			PlaybackKIMgroundSound ();
+			PlayKIMBackgroundSound ();
 		} else if (PlayerPrefs.GetString ("Player") == "JOE") {
-			PlayBoybackgroundSound ();
+			PlayBoyBackgroundSound ();
 		}
 
 
@@ -38,20 +38,20 @@ using UnityEngine;
 	}
 
 
-	public void PlaybackgroundSound()
+	public void PlayBackgroundSound()
 	{
 		if ((Audios.Length>1)) {
 			Audios [1].Play ();
 		}
 	}
 
-	public void PlaybackKIMgroundSound()
+	public void PlayKIMBackgroundSound()
 	{
 		if ((Audios.Length>2)) {
 			Audios [2].Play ();
 		}
 	}
-	public void PlayBoybackgroundSound()
+	public void PlayBoyBackgroundSound()
 	{
 		if ((Audios.Length>3)) {
 			Audios [3].Play ();
