@@ -25,14 +25,14 @@ using UnityEngine;
 	public void PlayCaptureSound()
 	{
 		// Each length check skips playback when the array is too short for that slot.
-		if ((Audios.Length>0)) {
+		if (Audios.Length>0) {
 			Audios [0].Play ();
 		}
 	}
 	public void PlayCompleteSound()
 	{
 		Debug.Log ("complete");
-		if ((Audios.Length>4)) {
+		if (Audios.Length>4) {
 			Audios [4].Play ();
 		}
 	}
@@ -40,20 +40,20 @@ using UnityEngine;
 
 	public void PlayBackgroundSound()
 	{
-		if ((Audios.Length>1)) {
+		if (Audios.Length>1) {
 			Audios [1].Play ();
 		}
 	}
 
 	public void PlayKIMBackgroundSound()
 	{
-		if ((Audios.Length>2)) {
+		if (Audios.Length>2) {
 			Audios [2].Play ();
 		}
 	}
 	public void PlayBoyBackgroundSound()
 	{
-		if ((Audios.Length>3)) {
+		if (Audios.Length>3) {
 			Audios [3].Play ();
 		}
 	}
