@@ -12,11 +12,11 @@ public class ResolutionManager : MonoBehaviour
 	{
 		// The ratio is reduced by the GCD, so 1080x1920 and 720x1280 both give "9:16", and
 		// 800x1280 gives "5:8", which falls to the default.
-		string str = GetAspectRatio (Screen.width, Screen.height);
-		Debug.Log ("Aspect ratio : " + str);
+		string aspectRatio = GetAspectRatio (Screen.width, Screen.height);
+		Debug.Log ("Aspect ratio : " + aspectRatio);
 		// Keys must be in reduced form and in width:height order, so a landscape screen gives e.g.
 		// "16:9" and needs its own case.
-		switch (str) {
+		switch (aspectRatio) {
 		case "2:3":
 			BackGround.transform.localScale = new Vector3 (1.017f, BackGround.transform.localScale.y, BackGround.transform.localScale.z);
 			break;
